@@ -27,7 +27,10 @@ namespace QuasaRix.Time
             stopTime = 0;
             // When the counter is supported, freq holds its ticks per second; otherwise it is
             // replaced by Stopwatch.Frequency so Duration divides by the matching rate.
-            if (QueryPerformanceFrequency(out freq) == false)
+            // Where Kernel32 is missing (Mono on Linux) the call throws; that counts as unsupported.
+            bool hasCounter = false;
+            try { hasCounter = QueryPerformanceFrequency(out freq); } catch (Exception) { }
+            if (hasCounter == false)
             {
                 //不支持高性能计数器
                 isHiRealTimeSupported = false;

@@ -1,8 +1,3 @@
-using QuasaRix.ZaldaDex.Storage.Encoder;
-using QuasaRix.ZaldaDex.Storage.Memory.Registers;
-using QuasaRix.ZaldaDex.Storage.Memory.Relays;
-using QuasaRix.ZaldaDex.Storage.Services;
-
 namespace QuasaRix.ZaldaDex.State
 {
     /// <summary>
