@@ -1337,8 +1337,8 @@ namespace QuasaRix
             isStarted = false;
             setRunControls(false);
             machineListBox.Items.Add(message);
+            machineListBox.TopIndex = machineListBox.Items.Count - 1;
             aLabel1.Text = message;
-            MessageBox.Show(message, "Koniec pracy", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         /// <summary>

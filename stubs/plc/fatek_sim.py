@@ -80,8 +80,9 @@ class Plc:
                 start = int(data[4:9])
                 out = "".join("%08X" % self.get32(start + 2 * i) for i in range(count))
             else:
+                area = self.R if data[2] == "R" else self.D
                 start = int(data[3:8])
-                out = "".join("%04X" % self.r(start + i) for i in range(count))
+                out = "".join("%04X" % area.get(start + i, 0) for i in range(count))
         elif cmd == 0x47:
             count = int(data[0:2], 16)
             if data[2:4] == "DR":
