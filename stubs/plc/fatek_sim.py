@@ -17,7 +17,8 @@ Files beside the port path, for checks:
                poweroff [seconds]  - power loss: no replies, R0..R4 and the volatile relays lost;
                badsum / short      - the next reply has a wrong checksum / lacks its last byte;
                set M<n> 0|1        - sets a relay (e.g. set M81 1 for the DBS2 mode);
-               pos X Y             - puts the head at X, Y microsteps.
+               pos X Y             - puts the head at X, Y microsteps;
+               rate N              - strikes N points a second.
 """
 import argparse, os, select, signal, sys, time, tty
 
@@ -120,8 +121,10 @@ class Plc:
         if self.z_done and now >= self.z_done:
             self.M[78] = False
             self.z_done = 0.0
-        if now >= self.next_step:
-            self.next_step = now + 0.5 / self.args.rate
+        if now - self.next_step > 0.1:
+            self.next_step = now
+        while now >= self.next_step:
+            self.next_step += 0.5 / self.args.rate
             self.job()
         r5 = (self.m(80) << 0) | (self.m(31) << 4) | ((self.x <= 0) << 5) | ((self.x >= XMAX) << 6) \
             | ((self.y >= YMAX) << 7) | ((self.y <= 0) << 8) | (self.m(31) << 9) | ((not self.m(80)) << 10) | (self.m(81) << 11)
@@ -199,6 +202,8 @@ class Plc:
             self.corrupt = words[0]
         elif words[0] == "set":
             self.M[int(words[1][1:])] = words[2] == "1"
+        elif words[0] == "rate":
+            self.args.rate = float(words[1])
         elif words[0] == "pos":
             self.x, self.y = int(words[1]), int(words[2])
 
