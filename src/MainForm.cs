@@ -1230,7 +1230,7 @@ namespace QuasaRix
             fileMenuItem.Enabled = edytujToolStripMenuItem.Enabled = maszynaToolStripMenuItem.Enabled = !running;
             prepareTabPage.Enabled = setPhotoButton.Enabled = aMethodCheckBox.Enabled = cfgMgrButton.Enabled = !running;
             closeExeButton.Enabled = aaStartButton.Enabled = startXTextBox.Enabled = startYTextBox.Enabled = revertCheckBox.Enabled = !running;
-            resumeButton.Enabled = !running && resumeButton.Visible;
+            resumeButton.Visible &= !running;
             aPauseButton.Enabled = aStopButton.Enabled = resetProcessButton.Enabled = running;
             aPauseButton.Text = "Pauza";
             refreshManual(false);

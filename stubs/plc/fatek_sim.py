@@ -6,8 +6,10 @@ reads and writes) on a pseudo-terminal whose path is linked at --port (app.ini's
 keeps the registers and relays, executes the loaded data blocks (R0..R4, the two D buffers,
 block size 750, or 650 in the DBS2 mode chosen by --dbs2 / relay M81), strikes a point after
 each move, holds while M31 (pause) is set, moves the head while one of M70..M77 is set, makes
-one Z move and clears M78, keeps R10..R14 (copies of R0..R4 while a job is loaded) and M1301 through a simulated power
-loss.
+one Z move and clears M78, and keeps R10..R14 (copies of R0..R4 while a job is loaded) and
+M1301 through a simulated power loss. A move starts with R4 counted and M1301 reset; the head
+reaches the point and strikes it, setting M1301, half a point's time later (a power loss in
+between leaves it where it was).
 
 Files beside the port path, for checks:
   PORT.points  one line "x y" (head position in microsteps) for every point struck, and a line
@@ -36,7 +38,7 @@ class Plc:
             self.set32(reg, value)
         self.x, self.y, self.z = XMAX // 2, YMAX // 2, 0
         self.strikes = 0
-        self.pending = False
+        self.pending = None
         self.powered_at = 0.0
         self.corrupt = None
         self.next_step = 0.0
@@ -147,7 +149,9 @@ class Plc:
         if r2 == 0 or self.m(31):
             return
         if self.pending:
-            self.pending = False
+            self.x += self.pending[0]
+            self.y += self.pending[1]
+            self.pending = None
             self.strikes += 1
             self.M[1301] = True
             self.set32(78, self.get32(78) + 1)
@@ -178,15 +182,13 @@ class Plc:
         dy = s16(self.D.get(base + self.dbsa + i, 0))
         if self.m(81):
             dy += s16(self.D.get(i + (1300 if odd else 3250), 0))
-        self.x += dx
-        self.y += dy
         self.R[4] = i + 1
         self.M[1301] = False
-        self.pending = True
+        self.pending = (dx, dy)
 
     def power_loss(self, seconds):
         self.powered_at = time.time() + seconds
-        self.pending = False
+        self.pending = None
         for n in range(5):
             self.R[n] = 0
         for n in [31, 78, 79, 80] + list(range(70, 78)):

@@ -1,10 +1,14 @@
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.Runtime.InteropServices;
 
 namespace QuasaRix.ImageEditor.FloodFiller
 {
     /// <summary>
     /// Wypełnianie kolejką odcinków: każdy punkt wypełnia cały poziomy odcinek pikseli w
-    /// tolerancji, a odcinki czekają w kolejce na sprawdzenie wierszy nad i pod nimi.
+    /// tolerancji, a odcinki czekają w kolejce na sprawdzenie wierszy nad i pod nimi. Piksele
+    /// (B, G, R, A) są czytane blokiem przed wypełnianiem i zapisywane po nim, więc obraz można
+    /// rysować w trakcie (UpdateScreen).
     /// </summary>
     public class QueueLinearFloodFiller : AbstractFloodFiller
     {
@@ -13,6 +17,8 @@ namespace QuasaRix.ImageEditor.FloodFiller
         private byte[] startColor = new byte[3];
         private int width;
         private int height;
+        private byte[] bits;
+        private int stride;
 
         public QueueLinearFloodFiller(AbstractFloodFiller configSource) : base(configSource)
         {
@@ -23,10 +29,15 @@ namespace QuasaRix.ImageEditor.FloodFiller
             width = bitmap.Bitmap.Width;
             height = bitmap.Bitmap.Height;
             pixelsChecked = new bool[width * height];
+            BitmapData data = bitmap.Bitmap.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
+            stride = data.Stride;
+            bits = new byte[stride * height];
+            Marshal.Copy(data.Scan0, bits, 0, bits.Length);
+            bitmap.Bitmap.UnlockBits(data);
             int idx = CoordsToByteIndex(pt.X, pt.Y);
-            startColor[0] = bitmap.Bits[idx + 2];
-            startColor[1] = bitmap.Bits[idx + 1];
-            startColor[2] = bitmap.Bits[idx];
+            startColor[0] = bits[idx + 2];
+            startColor[1] = bits[idx + 1];
+            startColor[2] = bits[idx];
 
             LinearFill(pt.X, pt.Y);
             while (ranges.Count > 0)
@@ -42,6 +53,9 @@ namespace QuasaRix.ImageEditor.FloodFiller
                         LinearFill(x, downY);
                 }
             }
+            data = bitmap.Bitmap.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+            Marshal.Copy(bits, 0, data.Scan0, bits.Length);
+            bitmap.Bitmap.UnlockBits(data);
         }
 
         /// <summary>
@@ -72,11 +86,10 @@ namespace QuasaRix.ImageEditor.FloodFiller
         private void FillPixel(int x, int y)
         {
             int idx = CoordsToByteIndex(x, y);
-            bitmap.Bits[idx] = fillColor.B;
-            bitmap.Bits[idx + 1] = fillColor.G;
-            bitmap.Bits[idx + 2] = fillColor.R;
-            if (bitmap.PixelFormatSize == 4)
-                bitmap.Bits[idx + 3] = fillColor.A;
+            bits[idx] = fillColor.B;
+            bits[idx + 1] = fillColor.G;
+            bits[idx + 2] = fillColor.R;
+            bits[idx + 3] = fillColor.A;
             pixelsChecked[width * y + x] = true;
             if (updateScreen != null)
                 updateScreen(ref x, ref y);
@@ -85,14 +98,14 @@ namespace QuasaRix.ImageEditor.FloodFiller
         private bool CheckPixel(int x, int y)
         {
             int idx = CoordsToByteIndex(x, y);
-            return System.Math.Abs(bitmap.Bits[idx + 2] - startColor[0]) <= tolerance[0]
-                && System.Math.Abs(bitmap.Bits[idx + 1] - startColor[1]) <= tolerance[1]
-                && System.Math.Abs(bitmap.Bits[idx] - startColor[2]) <= tolerance[2];
+            return System.Math.Abs(bits[idx + 2] - startColor[0]) <= tolerance[0]
+                && System.Math.Abs(bits[idx + 1] - startColor[1]) <= tolerance[1]
+                && System.Math.Abs(bits[idx] - startColor[2]) <= tolerance[2];
         }
 
         private int CoordsToByteIndex(int x, int y)
         {
-            return bitmap.Stride * y + x * bitmap.PixelFormatSize;
+            return stride * y + x * 4;
         }
     }
 }
