@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Text;
 using IniParser;
 using IniParser.Model;
 
@@ -66,11 +67,11 @@ namespace Nini.Config
         }
 
         /// <summary>
-        /// Reads the file; a missing or malformed file throws.
+        /// Reads the file (UTF-8); a missing or malformed file throws.
         /// </summary>
         public IniConfigSource(string filePath)
         {
-            _data = new FileIniDataParser().ReadFile(filePath);
+            _data = new FileIniDataParser().ReadFile(filePath, Encoding.UTF8);
             _configs = new ConfigCollection(_data);
         }
 
@@ -81,7 +82,7 @@ namespace Nini.Config
 
         public void Save(string filePath)
         {
-            new FileIniDataParser().WriteFile(filePath, _data);
+            new FileIniDataParser().WriteFile(filePath, _data, new UTF8Encoding(false));
         }
     }
 
