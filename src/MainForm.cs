@@ -207,6 +207,10 @@ namespace QuasaRix
         /// liczone są punkty wykonane przez maszynę.
         /// </summary>
         private int _runFirst;
+        /// <summary>
+        /// Punkty wykonane według ostatniego odczytu w trakcie zadania.
+        /// </summary>
+        private long _done;
         private bool _aborted;
         private bool _connectionLost;
 
@@ -383,7 +387,15 @@ namespace QuasaRix
             }
             catch (System.Exception)
             {
-                MessageBox.Show("Nie można otworzyć pliku pomocy: " + HelpFileName, "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                // Mono on Linux does not hand a document to the desktop's viewer itself; xdg-open does.
+                try
+                {
+                    Process.Start("xdg-open", "\"" + HelpFileName + "\"");
+                }
+                catch (System.Exception)
+                {
+                    MessageBox.Show("Nie można otworzyć pliku pomocy: " + HelpFileName, "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                }
             }
         }
 
@@ -553,9 +565,13 @@ namespace QuasaRix
 
         private void printMenuItem_Click(object sender, System.EventArgs e)
         {
-            if (pageSetupDialog.ShowDialog(this) == DialogResult.OK
-                && printPreviewDialog.ShowDialog(this) == DialogResult.OK || printDialog.ShowDialog(this) == DialogResult.OK)
+            if (pageSetupDialog.ShowDialog(this) != DialogResult.OK)
+                return;
+            printPreviewDialog.ShowDialog(this);
+            if (printDialog.ShowDialog(this) == DialogResult.OK)
             {
+                // Mono's preview leaves its own print controller on the document: print to the printer.
+                printDocument.PrintController = new StandardPrintController();
                 printDocument.Print();
             }
         }
@@ -1215,7 +1231,7 @@ namespace QuasaRix
             isStarted = true;
             isPaused = convenientStop = _aborted = _connectionLost = false;
             _lastTime = System.DateTime.Now.Ticks;
-            _wrkTime = 0;
+            _wrkTime = _done = 0;
             _messages = new List<string>();
             machineListBox.Items.Clear();
             machineListBox.Items.Add(string.Format("Start: {0} punktów, {1} bloków po {2}.", _points, v1DB, _dblock));
@@ -1246,7 +1262,7 @@ namespace QuasaRix
 
         /// <summary>
         /// Pętla zadania (wątek w tle): co 200 ms czyta stan maszyny i zapełnia bufor, który
-        /// maszyna zwolniła, kolejnym blokiem, aż do końca wykonania.
+        /// maszyna zwolniła, kolejnym blokiem, aż do końca wykonania albo utraty zadania.
         /// </summary>
         private void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -1264,9 +1280,14 @@ namespace QuasaRix
                     }
                     continue;
                 }
-                if (service.IsEndExecution)
-                    break;
                 IMState state = service.GetMStateCopy();
+                if (service.IsEndExecution)
+                {
+                    // A job that the machine dropped (R2 cleared without an abort from here) was
+                    // cut by a power loss or a reset of the machine.
+                    _connectionLost = state.R2 == 0 && !_aborted;
+                    break;
+                }
                 if (!convenientStop && !_aborted && v2DB <= v1DB && state.NextDataBlock == (v2DB % 2 == 1 ? 1 : 2))
                 {
                     if (writeBlock(v2DB) && service.sendMsg_InitializeBlock(v2DB % 2 == 1, (ushort)blockCount(v2DB)))
@@ -1279,7 +1300,7 @@ namespace QuasaRix
         private void backgroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             IMState state = (IMState)e.UserState;
-            long done = doneOf(state);
+            long done = _done = doneOf(state);
             _wrkTime = (System.DateTime.Now.Ticks - _lastTime) / System.TimeSpan.TicksPerMillisecond;
             long left = done > 0 ? _wrkTime * (_points - done) / done : 0;
             aLabel1.Text = string.Format("Wykonano {0} z {1} punktów ({2}%)", done, _points, e.ProgressPercentage);
@@ -1311,12 +1332,13 @@ namespace QuasaRix
         {
             MService service = MService.Instance;
             service.sendMsg_ReadExecInfo();
-            long done = _connectionLost ? 0 : doneOf(service.GetMStateCopy());
+            // After an abort the machine's counters are reset, so the last reading tells what was done.
+            long done = _connectionLost ? 0 : (_aborted ? _done : doneOf(service.GetMStateCopy()));
             string message;
             if (e.Error != null)
                 message = "Błąd: " + e.Error.Message;
             else if (_connectionLost)
-                message = "Utracono połączenie z maszyną. Stan pracy: Maszyna > Informacja o ostatnim awaryjnym zakończeniu pracy maszyny.";
+                message = "Praca maszyny została przerwana (utrata połączenia lub zasilania). Stan pracy: Maszyna > Informacja o ostatnim awaryjnym zakończeniu pracy maszyny.";
             else if (_aborted)
                 message = string.Format("Przerwano proces kucia po {0} z {1} punktów.", done, _points);
             else if (convenientStop && done < _points)
