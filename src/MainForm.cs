@@ -235,6 +235,14 @@ namespace QuasaRix
                 Text = text;
             }
 
+            /// <summary>
+            /// Krok filtru: jego nazwa i wartość, gdy filtr ją przyjmuje.
+            /// </summary>
+            public FilterStep(filters filter, int value)
+                : this(filter, value, ImageFilter.filterName(filter) + (ImageFilter.valueRange(filter) != null ? string.Format(" ({0})", value) : ""))
+            {
+            }
+
             public override string ToString()
             {
                 return Text;
@@ -763,8 +771,7 @@ namespace QuasaRix
                     applyStep(new ImageFilter().useFilter(srcBitmap, step.Filter, step.Value), step);
                 return;
             }
-            string text = ImageFilter.filterName(filter) + (ImageFilter.valueRange(filter) != null ? string.Format(" ({0})", value) : "");
-            applyStep(new ImageFilter().useFilter(srcBitmap, filter, value), new FilterStep(filter, value, text));
+            applyStep(new ImageFilter().useFilter(srcBitmap, filter, value), new FilterStep(filter, value));
         }
 
         private void executeButton_Click(object sender, System.EventArgs e)
@@ -816,9 +823,7 @@ namespace QuasaRix
             foreach (string item in text.Split(new char[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries))
             {
                 string[] parts = item.Split(':');
-                filters filter = (filters)System.Enum.Parse(typeof(filters), parts[0]);
-                int value = int.Parse(parts[1]);
-                steps.Add(new FilterStep(filter, value, ImageFilter.filterName(filter) + (ImageFilter.valueRange(filter) != null ? string.Format(" ({0})", value) : "")));
+                steps.Add(new FilterStep((filters)System.Enum.Parse(typeof(filters), parts[0]), int.Parse(parts[1])));
             }
             return steps;
         }

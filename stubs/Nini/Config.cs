@@ -12,7 +12,6 @@ namespace Nini.Config
 {
     public interface IConfig
     {
-        string Name { get; }
         string Get(string key, string defaultValue);
         string GetString(string key, string defaultValue);
         int GetInt(string key, int defaultValue);
@@ -42,7 +41,7 @@ namespace Nini.Config
 
         public IConfig this[string name]
         {
-            get { return _data.Sections.ContainsSection(name) ? new IniConfig(name, _data.Sections[name]) : null; }
+            get { return _data.Sections.ContainsSection(name) ? new IniConfig(_data.Sections[name]) : null; }
         }
 
         public IConfig Add(string name)
@@ -88,18 +87,11 @@ namespace Nini.Config
 
     internal class IniConfig : IConfig
     {
-        private readonly string _name;
         private readonly KeyDataCollection _keys;
 
-        internal IniConfig(string name, KeyDataCollection keys)
+        internal IniConfig(KeyDataCollection keys)
         {
-            _name = name;
             _keys = keys;
-        }
-
-        public string Name
-        {
-            get { return _name; }
         }
 
         public string Get(string key, string defaultValue)
