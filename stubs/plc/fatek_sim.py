@@ -15,7 +15,7 @@ Files beside the port path, for checks:
   PORT.points  one line "x y" (head position in microsteps) for every point struck, and a line
                "# start x y" where each job starts;
   PORT.state   the head position and strike count, rewritten a few times a second;
-  PORT.cmd     commands, read and removed by the stand-in, one a line:
+  PORT.cmd     commands, one a line, each ended by a newline; the stand-in reads and removes it:
                poweroff [seconds]  - power loss: no replies, R0..R4 and the volatile relays lost;
                badsum / short      - the next reply has a wrong checksum / lacks its last byte;
                set M<n> 0|1        - sets a relay (e.g. set M81 1 for the DBS2 mode);
@@ -239,10 +239,12 @@ def main():
         now = time.time()
         if os.path.exists(args.port + ".cmd"):
             with open(args.port + ".cmd") as f:
-                lines = f.read().splitlines()
-            os.remove(args.port + ".cmd")
-            for line in lines:
-                plc.command(line)
+                text = f.read()
+            # A file still being written reads empty or without its line end: read it again later.
+            if text.endswith("\n"):
+                os.remove(args.port + ".cmd")
+                for line in text.splitlines():
+                    plc.command(line)
         powered = now >= plc.powered_at
         if ready:
             buffer += os.read(master, 4096)
