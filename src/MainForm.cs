@@ -695,7 +695,7 @@ namespace QuasaRix
             addGroup("Laplasjany", filters.LAPLACIAN1, filters.LAPLACIAN2, filters.LAPLACIAN3, filters.LAPLACIANH, filters.LAPLACIANV, filters.LAPLACIANS);
             addGroup("Płaskorzeźba", filters.EMBOSS_R, filters.EMBOSS_L, filters.EMBOSS_T, filters.EMBOSS_TR, filters.EMBOSS_TL,
                 filters.EMBOSS_B, filters.EMBOSS_BR, filters.EMBOSS_BL);
-            addGroup("Tony i binaryzacja", filters.BLACKWHITE, filters.BRIGHTNESS, filters.CONTRAST, filters.NEGATIVE, filters.SEPIA,
+            addGroup("Tony i binaryzacja", filters.EMPTY, filters.BLACKWHITE, filters.BRIGHTNESS, filters.CONTRAST, filters.NEGATIVE, filters.SEPIA,
                 filters.INVERTION, filters.VINVERTION, filters.BIN_TOZERO, filters.BIN_INV_TOZERO, filters.BIN255_TOZERO, filters.NO_BLACK_FRAME);
             addGroup("Rastrowanie", filters.FLOYD_STEINBERG, filters.JARVIS, filters.STUCKI, filters.BURKES, filters.SIERRA3, filters.SIERRA24A,
                 filters.SIERRA2, filters.FAN, filters.ATKINSON, filters.SHIAUFAN4, filters.SHIAUFAN5, filters.BAYER2, filters.BAYER4, filters.BAYER8, filters.BAYER16);

@@ -67,6 +67,9 @@ namespace QuasaRix.Tests
             Assert.Equal(new[] { 0, 0xFFFFFF }, stretched);
             int[] threshold = PictureTests.Pixels(new ImageFilter().useEffect(picture, 100, 20, 160, false, 0, false, 255, false, 250, filters.STUCKI));
             Assert.Equal(new[] { 0, 0xFFFFFF }, threshold);
+            int[] halftone = PictureTests.Pixels(new ImageFilter().useEffect(Gray(10, 10, 100), 100, 0, 0, false, 0, false, 255, true, 200, filters.BAYER4));
+            Assert.All(halftone, p => Assert.True(p == 0 || p == 0xFFFFFF));
+            Assert.InRange(halftone.Count(p => p != 0), 40, 60);
         }
 
         [Fact]
