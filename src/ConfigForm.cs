@@ -15,9 +15,9 @@ namespace QuasaRix {
 
         public ConfigForm() {
             InitializeComponent();
+            FormTools.SettingErrorProvider.Register(AppConfiguration.Instance);
             // The grid edits the shared AppConfiguration instance directly, so every change takes
             // effect at once and closing the form does not undo it.
-            FormTools.SettingErrorProvider.Register(AppConfiguration.Instance);
             this.propertyGrid.SelectedObject = AppConfiguration.Instance;
         }
 
