@@ -1146,9 +1146,9 @@ namespace QuasaRix
         /// rozmiaru punktu i napędu osi bez zaokrąglenia XPrecision. Pozycje liczone są od początku,
         /// więc ułamkowa liczba mikrokroków na punkt nie sumuje błędu. W trybie wysokiej precyzji
         /// (DBS2) ruch w osi Y przy zmianie wiersza idzie na listę YPri, wykonywaną przed ruchem X,
-        /// a lista Y ma wtedy zero.
+        /// a lista Y ma wtedy zero. Zwraca punkty zadania.
         /// </summary>
-        internal void buildJob(bool dbs2)
+        internal List<Point> buildJob(bool dbs2)
         {
             AppConfiguration config = AppConfiguration.Instance;
             double stepsX = config.XPointSize * config.XResolution / config.XPass;
@@ -1176,6 +1176,7 @@ namespace QuasaRix
                 lastX = posX;
                 lastY = posY;
             }
+            return points;
         }
 
         /// <summary>
@@ -1559,8 +1560,7 @@ namespace QuasaRix
             string text = string.Format("Ostatnie zadanie: wykonano {0} punktów.", done);
             if (aSrcBitmap != null)
             {
-                buildJob(state.IsDBS2);
-                int first = firstIndex(jobPoints(aSrcBitmap, aMethodCheckBox.Checked, _revertDir), _startX, _startY, _revertDir);
+                int first = firstIndex(buildJob(state.IsDBS2), _startX, _startY, _revertDir);
                 int last = (int)(first + done - 1);
                 if (done > 0 && last < vector2X.Length)
                 {
