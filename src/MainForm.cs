@@ -489,7 +489,7 @@ namespace QuasaRix
             scalablePictureBox.Picture = srcBitmap;
             imgInfoLabel.Text = string.Format("Wymiary obrazu: {0} x {1} [px], {2:0.0} x {3:0.0} [mm]", srcBitmap.Width, srcBitmap.Height,
                 srcBitmap.Width * config.XPointSize, srcBitmap.Height * config.YPointSize);
-            Bitmap histogram = new Bitmap(System.Math.Max(1, hPictureBox.Width), System.Math.Max(1, hPictureBox.Height));
+            Bitmap histogram = new Bitmap(System.Math.Max(1, hPictureBox.ClientSize.Width), System.Math.Max(1, hPictureBox.ClientSize.Height));
             ImageTool.refreshHistogram(srcBitmap, histogram);
             hPictureBox.Image = histogram;
             aChangeSizeButton.Enabled = imgComplButton.Enabled = editorButton.Enabled = editorToolStripMenuItem.Enabled = true;
@@ -1229,6 +1229,8 @@ namespace QuasaRix
             _points = vector1X.Length - first;
             if (_points <= 0)
                 return "Brak punktów do wykonania.";
+            startXTextBox.Text = (_startX = vector2X[first]).ToString();
+            startYTextBox.Text = (_startY = vector2Y[first]).ToString();
             v1DB = (_points + _dblock - 1) / _dblock;
             if (!service.sendMsg_ResetProgram() || !writeBlock(1) || v1DB > 1 && !writeBlock(2)
                 || !service.sendMsg_InitializeStart((ushort)blockCount(1), (ushort)(v1DB > 1 ? blockCount(2) : 0), (ushort)v1DB))

@@ -60,16 +60,24 @@ namespace QuasaRix.Tests
             using (MainForm form = EngravingTests.Form(picture))
             {
                 Assert.Null(form.startRun(0));
-                PlcStandIn.Pump(() => _plc.Struck().Count > 100);
-                _plc.Command("poweroff 2");
-                PlcStandIn.Pump(() => !Private.Field<bool>(form, "isStarted"));
-                int before = _plc.Struck().Count;
-                System.Threading.Thread.Sleep(1000);
-                Assert.True(_service.connectPLC(_plc.Port));
-                Assert.Contains(string.Format("wykonano {0} punktów", before), form.afterOffReport());
-                Private.Call(form, "resumeButton_Click", null, null);
+                int runStart = 0;
+                // The second cut falls in the resumed run.
+                for (int cut = 1; cut <= 2; cut++)
+                {
+                    PlcStandIn.Pump(() => _plc.Struck().Count > runStart + 100);
+                    _plc.Command("poweroff 2");
+                    PlcStandIn.Pump(() => !Private.Field<bool>(form, "isStarted"));
+                    int before = _plc.Struck().Count;
+                    System.Threading.Thread.Sleep(1000);
+                    Assert.True(_service.connectPLC(_plc.Port));
+                    Assert.Contains(string.Format("wykonano {0} punktów", before - runStart), form.afterOffReport());
+                    Private.Call(form, "resumeButton_Click", null, null);
+                    runStart = before;
+                }
                 PlcStandIn.Pump(() => !Private.Field<bool>(form, "isStarted"));
                 System.Threading.Thread.Sleep(100);
+                form.afterOffReport();
+                Assert.False(Private.Field<Button>(form, "resumeButton").Enabled);
             }
             _plc.Command("rate 400");
             List<Point> struck = _plc.Struck();
