@@ -82,8 +82,8 @@ namespace QuasaRix
                 // that are currently active.
                 if (service.IsCorrectly == true && service.sendMsg_ReadManual(false) == true)
                 {
-                    // Once one stop message fails, no further stops are sent and the old speeds
-                    // are not restored.
+                    // Every active direction gets its stop even when an earlier one fails; if any
+                    // fails, the old speeds are not restored.
                     bool tmpSendStop = true;
                     ZaldaDex.State.IMState manual = service.GetMStateCopy();
                     if (manual.M70)
@@ -93,58 +93,37 @@ namespace QuasaRix
 
                     if (manual.M71)
                     {
-                        if (tmpSendStop == true)
-                        {
-                            tmpSendStop = service.sendMsg_Manual(71, false);
-                        }
+                        tmpSendStop = service.sendMsg_Manual(71, false) && tmpSendStop;
                     }
 
                     if (manual.M72)
                     {
-                        if (tmpSendStop == true)
-                        {
-                            tmpSendStop = service.sendMsg_Manual(72, false);
-                        }
+                        tmpSendStop = service.sendMsg_Manual(72, false) && tmpSendStop;
                     }
 
                     if (manual.M73)
                     {
-                        if (tmpSendStop == true)
-                        {
-                            tmpSendStop = service.sendMsg_Manual(73, false);
-                        }
+                        tmpSendStop = service.sendMsg_Manual(73, false) && tmpSendStop;
                     }
 
                     if (manual.M74)
                     {
-                        if (tmpSendStop == true)
-                        {
-                            tmpSendStop = service.sendMsg_Manual(74, false);
-                        }
+                        tmpSendStop = service.sendMsg_Manual(74, false) && tmpSendStop;
                     }
 
                     if (manual.M75)
                     {
-                        if (tmpSendStop == true)
-                        {
-                            tmpSendStop = service.sendMsg_Manual(75, false);
-                        }
+                        tmpSendStop = service.sendMsg_Manual(75, false) && tmpSendStop;
                     }
 
                     if (manual.M76)
                     {
-                        if (tmpSendStop == true)
-                        {
-                            tmpSendStop = service.sendMsg_Manual(76, false);
-                        }
+                        tmpSendStop = service.sendMsg_Manual(76, false) && tmpSendStop;
                     }
 
                     if (manual.M77)
                     {
-                        if (tmpSendStop == true)
-                        {
-                            tmpSendStop = service.sendMsg_Manual(77, false);
-                        }
+                        tmpSendStop = service.sendMsg_Manual(77, false) && tmpSendStop;
                     }
 
                     // Old speeds are restored only when every stop succeeded and the speeds were
@@ -423,18 +402,23 @@ namespace QuasaRix
             // keyData includes modifier keys, so Shift+arrow or Ctrl+arrow is not matched here and
             // goes to the base handler.
             int mFlag = 0;
+            Button button = null;
             switch (keyData)
             {
-                case Keys.Left: mFlag = 76; break;
-                case Keys.Right: mFlag = 72; break;
-                case Keys.Up: mFlag = 70; break;
-                case Keys.Down: mFlag = 74; break;
+                case Keys.Left: mFlag = 76; button = this.sLeftButton; break;
+                case Keys.Right: mFlag = 72; button = this.sRightButton; break;
+                case Keys.Up: mFlag = 70; button = this.sTopButton; break;
+                case Keys.Down: mFlag = 74; button = this.sBottomButton; break;
             }
             // Returning true consumes the arrow key, so it does not move focus between buttons. A
-            // held key repeats this call, resending true each time.
+            // held key repeats this call, resending true each time. The move is sent only while
+            // the matching button is enabled, so keys obey the same conditions as the buttons.
             if (mFlag != 0)
             {
-                this.manualForKeys(mFlag, true);
+                if (button.Enabled)
+                {
+                    this.manualForKeys(mFlag, true);
+                }
                 return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);

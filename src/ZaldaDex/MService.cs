@@ -256,8 +256,14 @@ namespace QuasaRix.ZaldaDex
         {
             // After this the next writeMsgs with reconnect allowed reopens the port before
             // sending.
-            _plc.setError(message, exc);
-            _mState.setIsCorrectlyFlag(false);
+            lock (_lock)
+            {
+                if (_plc != null)
+                {
+                    _plc.setError(message, exc);
+                }
+                _mState.setIsCorrectlyFlag(false);
+            }
         }
 
         public bool sendMsg_ReadExecInfo()

@@ -160,7 +160,7 @@ namespace QuasaRix.ZaldaDex
         public void SetEngraveZImpact(string COMAddress, int impact)
         {
             MService fatec = MService.Instance;
-            if (fatec.IsCorrectly == false)
+            if ((fatec.IsCorrectly == false) || (!COMAddress.Equals(fatec.COMAddress)))
             {
                 fatec.connectPLC(COMAddress);
             }
@@ -188,7 +188,7 @@ namespace QuasaRix.ZaldaDex
         }
         public int GetEngraveZImpact(string COMAddress)
         {
-            if ((!_readed) && (!_comAddress.Equals(COMAddress)))
+            if ((!_readed) || (!_comAddress.Equals(COMAddress)))
             {
                 ReadAll(COMAddress);
             }
@@ -213,7 +213,7 @@ namespace QuasaRix.ZaldaDex
         public void SetEngraveImpactField(string COMAddress, int field)
         {
             MService fatec = MService.Instance;
-            if (fatec.IsCorrectly == false)
+            if ((fatec.IsCorrectly == false) || (!COMAddress.Equals(fatec.COMAddress)))
             {
                 fatec.connectPLC(COMAddress);
             }
@@ -249,7 +249,7 @@ namespace QuasaRix.ZaldaDex
         }
         public int GetEngraveImpactField(string COMAddress)
         {
-            if ((!_readed) && (!_comAddress.Equals(COMAddress)))
+            if ((!_readed) || (!_comAddress.Equals(COMAddress)))
             {
                 ReadAll(COMAddress);
             }
@@ -260,7 +260,7 @@ namespace QuasaRix.ZaldaDex
 
         public int GetEngravePointsNo(string COMAddress)
         {
-            if ((!_readed) && (!_comAddress.Equals(COMAddress)))
+            if ((!_readed) || (!_comAddress.Equals(COMAddress)))
             {
                 ReadAll(COMAddress);
             }
@@ -282,7 +282,7 @@ namespace QuasaRix.ZaldaDex
         public void SetZReImpact(string COMAddress, int reimpact)
         {
             MService fatec = MService.Instance;
-            if (fatec.IsCorrectly == false)
+            if ((fatec.IsCorrectly == false) || (!COMAddress.Equals(fatec.COMAddress)))
             {
                 fatec.connectPLC(COMAddress);
             }
@@ -345,7 +345,7 @@ namespace QuasaRix.ZaldaDex
 
         public int GetZReImpact(string COMAddress)
         {
-            if ((!_readed) && (!_comAddress.Equals(COMAddress)))
+            if ((!_readed) || (!_comAddress.Equals(COMAddress)))
             {
                 ReadAll(COMAddress);
             }
@@ -365,7 +365,7 @@ namespace QuasaRix.ZaldaDex
         public void SetEngraveSpeed(string COMAddress, int speed)
         {
             MService fatec = MService.Instance;
-            if (fatec.IsCorrectly == false)
+            if ((fatec.IsCorrectly == false) || (!COMAddress.Equals(fatec.COMAddress)))
             {
                 fatec.connectPLC(COMAddress);
             }
@@ -393,7 +393,7 @@ namespace QuasaRix.ZaldaDex
         }
         public int GetEngraveSpeed(string COMAddress)
         {
-            if ((!_readed) && (!_comAddress.Equals(COMAddress)))
+            if ((!_readed) || (!_comAddress.Equals(COMAddress)))
             {
                 ReadAll(COMAddress);
             }
@@ -448,7 +448,7 @@ namespace QuasaRix.ZaldaDex
         public void SetZImpact(string COMAddress, int impact)
         {
             MService fatec = MService.Instance;
-            if (fatec.IsCorrectly == false)
+            if ((fatec.IsCorrectly == false) || (!COMAddress.Equals(fatec.COMAddress)))
             {
                 fatec.connectPLC(COMAddress);
             }
@@ -476,7 +476,7 @@ namespace QuasaRix.ZaldaDex
         }
         public int GetZImpact(string COMAddress)
         {
-            if ((!_readed) && (!_comAddress.Equals(COMAddress)))
+            if ((!_readed) || (!_comAddress.Equals(COMAddress)))
             {
                 ReadAll(COMAddress);
             }
@@ -511,7 +511,7 @@ namespace QuasaRix.ZaldaDex
         public void SetZManualImpact(string COMAddress, int impact)
         {
             MService fatec = MService.Instance;
-            if (fatec.IsCorrectly == false)
+            if ((fatec.IsCorrectly == false) || (!COMAddress.Equals(fatec.COMAddress)))
             {
                 fatec.connectPLC(COMAddress);
             }
@@ -565,7 +565,7 @@ namespace QuasaRix.ZaldaDex
         }
         public int GetZManualImpact(string COMAddress)
         {
-            if ((!_readed) && (!_comAddress.Equals(COMAddress)))
+            if ((!_readed) || (!_comAddress.Equals(COMAddress)))
             {
                 ReadAll(COMAddress);
             }
@@ -599,7 +599,7 @@ namespace QuasaRix.ZaldaDex
         public void SetZManualReversing(string COMAddress, int reversing)
         {
             MService fatec = MService.Instance;
-            if (fatec.IsCorrectly == false)
+            if ((fatec.IsCorrectly == false) || (!COMAddress.Equals(fatec.COMAddress)))
             {
                 fatec.connectPLC(COMAddress);
             }
@@ -652,7 +652,7 @@ namespace QuasaRix.ZaldaDex
         }
         public int GetZManualReversing(string COMAddress)
         {
-            if ((!_readed) && (!_comAddress.Equals(COMAddress)))
+            if ((!_readed) || (!_comAddress.Equals(COMAddress)))
             {
                 ReadAll(COMAddress);
             }
@@ -687,7 +687,7 @@ namespace QuasaRix.ZaldaDex
         }
         public int GetXManualSpeed(string COMAddress)
         {
-            if ((!_readed) && (!_comAddress.Equals(COMAddress)))
+            if ((!_readed) || (!_comAddress.Equals(COMAddress)))
             {
                 ReadAll(COMAddress);
             }
@@ -702,8 +702,8 @@ namespace QuasaRix.ZaldaDex
                 if (fatec.IsEndExecution == true)
                 {
                     speed = Math.Abs(speed);
-                    if (speed > MaxSpeed)
-                        speed = MaxSpeed;
+                    if (speed > ManualXYMaxSpeed)
+                        speed = ManualXYMaxSpeed;
                     if (speed < 1)
                         speed = 1;
 
@@ -725,7 +725,7 @@ namespace QuasaRix.ZaldaDex
         public void SetXManualSpeed(string COMAddress, int speed)
         {
             MService fatec = MService.Instance;
-            if (fatec.IsCorrectly == false)
+            if ((fatec.IsCorrectly == false) || (!COMAddress.Equals(fatec.COMAddress)))
             {
                 fatec.connectPLC(COMAddress);
             }
@@ -734,8 +734,8 @@ namespace QuasaRix.ZaldaDex
                 if (fatec.IsEndExecution == true)
                 {
                     speed = Math.Abs(speed);
-                    if (speed > MaxSpeed)
-                        speed = MaxSpeed;
+                    if (speed > ManualXYMaxSpeed)
+                        speed = ManualXYMaxSpeed;
                     if (speed < 1)
                         speed = 1;
 
@@ -784,7 +784,7 @@ namespace QuasaRix.ZaldaDex
         }
         public int GetYManualSpeed(string COMAddress)
         {
-            if ((!_readed) && (!_comAddress.Equals(COMAddress)))
+            if ((!_readed) || (!_comAddress.Equals(COMAddress)))
             {
                 ReadAll(COMAddress);
             }
@@ -799,8 +799,8 @@ namespace QuasaRix.ZaldaDex
                 if (fatec.IsEndExecution == true)
                 {
                     speed = Math.Abs(speed);
-                    if (speed > MaxSpeed)
-                        speed = MaxSpeed;
+                    if (speed > ManualXYMaxSpeed)
+                        speed = ManualXYMaxSpeed;
                     if (speed < 1)
                         speed = 1;
 
@@ -822,7 +822,7 @@ namespace QuasaRix.ZaldaDex
         public void SetYManualSpeed(string COMAddress, int speed)
         {
             MService fatec = MService.Instance;
-            if (fatec.IsCorrectly == false)
+            if ((fatec.IsCorrectly == false) || (!COMAddress.Equals(fatec.COMAddress)))
             {
                 fatec.connectPLC(COMAddress);
             }
@@ -831,8 +831,8 @@ namespace QuasaRix.ZaldaDex
                 if (fatec.IsEndExecution == true)
                 {
                     speed = Math.Abs(speed);
-                    if (speed > MaxSpeed)
-                        speed = MaxSpeed;
+                    if (speed > ManualXYMaxSpeed)
+                        speed = ManualXYMaxSpeed;
                     if (speed < 1)
                         speed = 1;
 

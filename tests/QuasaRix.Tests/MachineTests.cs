@@ -96,6 +96,17 @@ namespace QuasaRix.Tests
         }
 
         [Fact]
+        public void SettingsAreReadAgainAfterAFailedRead()
+        {
+            _plc.Stop();
+            RegistersConf.Instance.ResetInfo();
+            Assert.Throws<Exception>(() => RegistersConf.Instance.ReadAll(_plc.Port));
+            _plc.Start();
+            Assert.True(_service.sendMsg_WriteDRegister(3303, 900));
+            Assert.Equal(900, AppConfiguration.Instance.EngraveSpeed);
+        }
+
+        [Fact]
         public void SettingIsWrittenToMachineAndRefusedWhileItWorks()
         {
             AppConfiguration.Instance.EngraveSpeed = 900;

@@ -47,6 +47,19 @@ namespace QuasaRix.Tests
         }
 
         [Fact]
+        public void ArrowKeyMovesOnlyWhereItsButtonIsEnabled()
+        {
+            using (XYMoveForm form = new XYMoveForm())
+            {
+                MService.Instance.sendMsg_Manual(80, false);
+                Private.Call(form, "mRefreshButton_Click", null, null);
+                Assert.True((bool)Private.Call(form, "ProcessCmdKey", new Message(), Keys.Up));
+                MService.Instance.sendMsg_ReadManual(false);
+                Assert.False(MService.Instance.GetMStateCopy().M70);
+            }
+        }
+
+        [Fact]
         public void ZMoveWaitsForTheMachineAndPutsSettingsBack()
         {
             using (MainForm form = new MainForm())
