@@ -33,7 +33,7 @@ namespace QuasaRix
         /// <summary>
         /// Metric inch multiplier.
         /// </summary>
-        public const double MetricInch = 25.3995;
+        public const double MetricInch = 25.4;
 
         /// <summary>
         /// Must stay a const, because it is used as an attribute argument on COMAddress as well as
@@ -609,7 +609,7 @@ namespace QuasaRix
         [Description("Rozdzielczość obrazu podana w punktach/cal.")]
         public double XDPISkala
         {
-            // Points per inch from the point size. With the default, 25.3995 / 0.225 ≈ 112.89.
+            // Points per inch from the point size. With the default, 25.4 / 0.225 ≈ 112.89.
             get { return Formatter.toDoublePercentage(AppConfiguration.MetricInch / this._xPointSize); }
         }
 

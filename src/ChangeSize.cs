@@ -63,11 +63,15 @@ namespace QuasaRix
 				{
 					num = 10800;
 				}
+				if (num < 1)
+				{
+					num = 1;
+				}
 				// Width follows height proportionally and is truncated. A 2000x1000 source with
 				// height 6000 gives width 12000, which is over the cap, so it is refit to
 				// 10800x5400.
 				double num2 = (double)num / (double)srcHeight;
-				destWidth = (int)(num2 * (double)srcWidth);
+				destWidth = Math.Max(1, (int)(num2 * (double)srcWidth));
 				destHeight = num;
 				// Capping the height alone does not bound the width of a wide picture, so the
 				// width is rechecked here.
@@ -121,8 +125,12 @@ namespace QuasaRix
 				{
 					num = 10800;
 				}
+				if (num < 1)
+				{
+					num = 1;
+				}
 				double num2 = (double)num / (double)srcWidth;
-				destHeight = (int)(num2 * (double)srcHeight);
+				destHeight = Math.Max(1, (int)(num2 * (double)srcHeight));
 				destWidth = num;
 				if (destHeight > 10800)
 				{

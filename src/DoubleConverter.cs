@@ -8,7 +8,7 @@ namespace QuasaRix
 	/// Property grid converter that shows double values with at most three decimal places, for
 	/// example 2.5 as "2.5" and 1.23456 as "1.235".
 	/// </summary>
-	public class DoubleConverter : StringConverter
+	public class DoubleConverter : System.ComponentModel.DoubleConverter
 	{
 //		 Overrides the CanConvertFrom method of TypeConverter.
 		// The ITypeDescriptorContext interface provides the context for the

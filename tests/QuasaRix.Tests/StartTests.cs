@@ -75,6 +75,7 @@ namespace QuasaRix.Tests
             Assert.Contains(AppConfiguration.Instance.YPointSize, new PtSizeYConverter().GetStandardValues(null).Cast<double>());
             Assert.Contains(16, new STEPConverter().GetStandardValues(null).Cast<int>());
             Assert.Contains(1.8, new AngleConverter().GetStandardValues(null).Cast<double>());
+            Assert.Equal(2.5, new DoubleConverter().ConvertFromInvariantString("2.5"));
         }
     }
 }
