@@ -733,7 +733,7 @@ namespace QuasaRix.ImageEditor
             AppConfiguration cfg = AppConfiguration.Instance;
 
             // Form
-			this.Size = new Size(cfg.EditorWidth - 4, cfg.EditorHeight - 4);
+			this.Size = new Size(cfg.EditorWidth, cfg.EditorHeight);
             // Algorytm
 			floodFiller = new QueueLinearFloodFiller(floodFiller);
 			// Combo przydzielone kolory
@@ -831,6 +831,7 @@ namespace QuasaRix.ImageEditor
             /// Ustaw zmienne dla opcji WaterMark - Wymiary okienka Znaku wodnego
 				Graphics graphics = Graphics.FromImage(floodFiller.Bitmap.Bitmap);
 				TextRectangle = EditorTool.getTextDrawingArea(ref graphics, txtWaterMark.Text, textFont, floodFiller.Bitmap.Bitmap.PixelFormat);
+				graphics.Dispose();
 			/// Ustaw zmienne dla opcji WaterMark - END
 		}
 
@@ -847,6 +848,7 @@ namespace QuasaRix.ImageEditor
 					graphics.FillEllipse( fillBrush,  pt.X - center, pt.Y - center, toolRubberSize, toolRubberSize);
 				else
 					graphics.FillRectangle( fillBrush,  pt.X - center, pt.Y - center, toolRubberSize, toolRubberSize);
+				graphics.Dispose();
 			}
 			catch(Exception ex)
 			{
@@ -890,6 +892,8 @@ namespace QuasaRix.ImageEditor
 				// Subtracting the measured rectangle's origin places that rectangle at pt, so the
 				// stamped text lines up with the outline drawn from pt in textPrintXORRgn.
 				graphics.DrawString(txtWaterMark.Text, textFont, brush, pt.X-TextRectangle.Left, pt.Y-TextRectangle.Top);
+				brush.Dispose();
+				graphics.Dispose();
 			}
 			catch(Exception ex)
 			{
@@ -1189,18 +1193,19 @@ namespace QuasaRix.ImageEditor
 		{
 			Point pt = new Point(e.X - panel.AutoScrollPosition.X, e.Y - panel.AutoScrollPosition.Y);
 			// A release is ignored unless a press inside the image set mouseDown.
-			if ( !mouseDown || pt.X < 0 || pt.Y < 0 )
+			if ( !mouseDown )
 				return;
 			mouseDown = false;
+			// The outline is erased on every release, also outside the image, and before the
+			// undo snapshot and the fill, so neither contains it.
+			textPrintXORRgn(pt, true);
+			panel.Invalidate();
 			if ( e.Button == MouseButtons.Left )
 			{
 				if ( pt.X >= 0 && pt.Y >= 0 &&
 					pt.X < panel.Image.Bitmap.Width &&
 					pt.Y < panel.Image.Bitmap.Height )
 				{
-					// The outline is erased before the undo snapshot and the fill, so neither
-					// contains it.
-					textPrintXORRgn(pt, true);
                     // Flood fill and text are applied on release, while the rubber is applied on
                     // press and on every move.
                     if (toolMagicWall)
@@ -1350,6 +1355,7 @@ namespace QuasaRix.ImageEditor
 			{
 				Graphics graphics = Graphics.FromImage(floodFiller.Bitmap.Bitmap);
 				TextRectangle = EditorTool.getTextDrawingArea(ref graphics, txtWaterMark.Text, textFont, floodFiller.Bitmap.Bitmap.PixelFormat);
+				graphics.Dispose();
 			}
 			catch (Exception ex) 
 			{

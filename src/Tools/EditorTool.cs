@@ -30,10 +30,10 @@ namespace QuasaRix.Tools
                 bottom = intSize.Height - 1;
 
             using (Bitmap bmp = new Bitmap(intSize.Width, intSize.Height))
+            using (StringFormat gFormat = new StringFormat())
             {
                 
                 bmp.SetResolution(g.DpiX, g.DpiY);
-                StringFormat gFormat = new StringFormat();
                 gFormat.Alignment = StringAlignment.Near;
                 gFormat.LineAlignment = StringAlignment.Near;
 

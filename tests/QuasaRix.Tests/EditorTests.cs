@@ -32,6 +32,22 @@ namespace QuasaRix.Tests
         }
 
         [Fact]
+        public void TextOutlineIsErasedWhenReleasedOutsideThePicture()
+        {
+            using (ImageEditor.EditorForm editor = new ImageEditor.EditorForm())
+            {
+                editor.source = new Bitmap(60, 40, PixelFormat.Format24bppRgb);
+                Private.Call(editor, "EditorForm_Load", null, null);
+                Private.Field<RadioButton>(editor, "textRadioButton").Checked = true;
+                Bitmap picture = Private.Field<QuasaRix.FormTools.PicturePanel>(editor, "panel").Image.Bitmap;
+                int[] before = PictureTests.Pixels(picture);
+                Private.Call(editor, "panel_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+                Private.Call(editor, "panel_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
+                Assert.Equal(before, PictureTests.Pixels(picture));
+            }
+        }
+
+        [Fact]
         public void EditableBitmapHoldsTheBitmapsPixels()
         {
             Bitmap picture = PictureTests.Picture("101", "011");
