@@ -645,7 +645,7 @@ namespace QuasaRix.ZaldaDex
 
                     // X goes to D at blockPosition plus a base that is 0 for the first block and
                     // 1950 or 1500 otherwise; Y sits DBSa further on. Example with IsDBS2 false,
-                    // DBSa 500, a later block and blockPosition 10: X at D1510, Y at D2010.
+                    // DBSa 750, a later block and blockPosition 10: X at D1510, Y at D2260.
                     mesList.Add(_plc.prepare_WriteTo16BitSignedRegisterMessage(MSGS.Msg_WriteTo16BitSignedRegister, 'D', blockPosition + (firstBlock ? 0 : (_mState.IsDBS2 ? 1950 : 1500)), xMov));
                     mesList.Add(_plc.prepare_WriteTo16BitSignedRegisterMessage(MSGS.Msg_WriteTo16BitSignedRegister, 'D', blockPosition + _mState.DBSa + (firstBlock ? 0 : (_mState.IsDBS2 ? 1950 : 1500)), yMov));
                     if (_mState.IsDBS2)
@@ -696,8 +696,8 @@ namespace QuasaRix.ZaldaDex
                         throw new System.Exception("#A05# Błąd aplikacji !");
                     }
 
-                    // The block must end inside the area: with DBSa 500, position 450 with 50
-                    // values ends at 500 and passes, while position 460 with 50 values ends at 510
+                    // The block must end inside the area: with DBSa 750, position 700 with 50
+                    // values ends at 750 and passes, while position 710 with 50 values ends at 760
                     // and throws.
                     if (blockPosition + movsX.Count > _mState.DBSa)
                     {
@@ -840,20 +840,20 @@ namespace QuasaRix.ZaldaDex
                                 // Each register comes back as four characters, the first starting
                                 // at character 6: register k sits at 6 + 4k, so the sixth register
                                 // is at 26.
-                                UInt16 x = _plc.getUnsignedInt16CodeFromCharsCodes(
+                                UInt16 r0 = _plc.getUnsignedInt16CodeFromCharsCodes(
                                     ref msg.response, 6);
-                                UInt16 y = _plc.getUnsignedInt16CodeFromCharsCodes(
+                                UInt16 r1 = _plc.getUnsignedInt16CodeFromCharsCodes(
                                     ref msg.response, 10);
-                                UInt16 z = _plc.getUnsignedInt16CodeFromCharsCodes(
+                                UInt16 r2 = _plc.getUnsignedInt16CodeFromCharsCodes(
                                     ref msg.response, 14);
-                                UInt16 zri = _plc.getUnsignedInt16CodeFromCharsCodes(
+                                UInt16 r3 = _plc.getUnsignedInt16CodeFromCharsCodes(
                                     ref msg.response, 18);
-                                UInt16 rxexec = _plc.getUnsignedInt16CodeFromCharsCodes(
+                                UInt16 r4 = _plc.getUnsignedInt16CodeFromCharsCodes(
                                     ref msg.response, 22);
-                                UInt16 straznik = _plc.getUnsignedInt16CodeFromCharsCodes(
+                                UInt16 r5 = _plc.getUnsignedInt16CodeFromCharsCodes(
                                     ref msg.response, 26);
 
-                                _mState.setMachineStatus(x, y, z, zri, rxexec, straznik);
+                                _mState.setMachineStatus(r0, r1, r2, r3, r4, r5);
                             }
                         }
                         break;
@@ -869,18 +869,18 @@ namespace QuasaRix.ZaldaDex
                             msg.store(false, retValue);
                             if (retValue == true)
                             {
-                                UInt16 x = _plc.getUnsignedInt16CodeFromCharsCodes(
+                                UInt16 r10 = _plc.getUnsignedInt16CodeFromCharsCodes(
                                     ref msg.response, 6);
-                                UInt16 y = _plc.getUnsignedInt16CodeFromCharsCodes(
+                                UInt16 r11 = _plc.getUnsignedInt16CodeFromCharsCodes(
                                     ref msg.response, 10);
-                                UInt16 z = _plc.getUnsignedInt16CodeFromCharsCodes(
+                                UInt16 r12 = _plc.getUnsignedInt16CodeFromCharsCodes(
                                     ref msg.response, 14);
-                                UInt16 zri = _plc.getUnsignedInt16CodeFromCharsCodes(
+                                UInt16 r13 = _plc.getUnsignedInt16CodeFromCharsCodes(
                                     ref msg.response, 18);
-                                UInt16 rxexec = _plc.getUnsignedInt16CodeFromCharsCodes(
+                                UInt16 r14 = _plc.getUnsignedInt16CodeFromCharsCodes(
                                     ref msg.response, 22);
 
-                                _mState.setAfterOffMachineStatus(x, y, z, zri, rxexec);
+                                _mState.setAfterOffMachineStatus(r10, r11, r12, r13, r14);
                             }
 
                         }
@@ -900,7 +900,7 @@ namespace QuasaRix.ZaldaDex
                                 // The state of a single discrete element is the one character at
                                 // position 6; 1 means set.
                                 msg.outDiscrete =
-                                    (_plc.getByteCodeFromCharCode(msg.response[6]) == 1) ? true : false;
+                                    _plc.getByteCodeFromCharCode(msg.response[6]) == 1;
                             }
                         }
                         break;
@@ -919,33 +919,33 @@ namespace QuasaRix.ZaldaDex
                                 // Thirteen flags follow, one character each at positions 6 to 18,
                                 // in the order setMachineState takes them; reordering these lines
                                 // reorders the stored state.
-                                bool reset = (_plc.getByteCodeFromCharCode(msg.response[6]) == 1) ? true : false;
-                                bool startup = (_plc.getByteCodeFromCharCode(msg.response[7]) == 1) ? true : false;
-                                bool pause = (_plc.getByteCodeFromCharCode(msg.response[8]) == 1) ? true : false;
-                                bool endExecution = (_plc.getByteCodeFromCharCode(msg.response[9]) == 1) ? true : false;
-                                bool alarm = (_plc.getByteCodeFromCharCode(msg.response[10]) == 1) ? true : false;
-                                bool startupStarted = (_plc.getByteCodeFromCharCode(msg.response[11]) == 1) ? true : false;
-                                bool startupSuccess = (_plc.getByteCodeFromCharCode(msg.response[12]) == 1) ? true : false;
-                                bool startupFail = (_plc.getByteCodeFromCharCode(msg.response[13]) == 1) ? true : false;
-                                bool buttonStartup = (_plc.getByteCodeFromCharCode(msg.response[14]) == 1) ? true : false;
-                                bool buttonReset = (_plc.getByteCodeFromCharCode(msg.response[15]) == 1) ? true : false;
-                                bool buttonPause = (_plc.getByteCodeFromCharCode(msg.response[16]) == 1) ? true : false;
-                                bool state31 = (_plc.getByteCodeFromCharCode(msg.response[17]) == 1) ? true : false;
-                                bool state1301 = (_plc.getByteCodeFromCharCode(msg.response[18]) == 1) ? true : false;
+                                bool m70 = _plc.getByteCodeFromCharCode(msg.response[6]) == 1;
+                                bool m71 = _plc.getByteCodeFromCharCode(msg.response[7]) == 1;
+                                bool m72 = _plc.getByteCodeFromCharCode(msg.response[8]) == 1;
+                                bool m73 = _plc.getByteCodeFromCharCode(msg.response[9]) == 1;
+                                bool m74 = _plc.getByteCodeFromCharCode(msg.response[10]) == 1;
+                                bool m75 = _plc.getByteCodeFromCharCode(msg.response[11]) == 1;
+                                bool m76 = _plc.getByteCodeFromCharCode(msg.response[12]) == 1;
+                                bool m77 = _plc.getByteCodeFromCharCode(msg.response[13]) == 1;
+                                bool m78 = _plc.getByteCodeFromCharCode(msg.response[14]) == 1;
+                                bool m79 = _plc.getByteCodeFromCharCode(msg.response[15]) == 1;
+                                bool m80 = _plc.getByteCodeFromCharCode(msg.response[16]) == 1;
+                                bool m81 = _plc.getByteCodeFromCharCode(msg.response[17]) == 1;
+                                bool m82 = _plc.getByteCodeFromCharCode(msg.response[18]) == 1;
 
-                                _mState.setMachineState(reset,
-                                                        startup,
-                                                        pause,
-                                                        endExecution,
-                                                        alarm,
-                                                        startupStarted,
-                                                        startupSuccess,
-                                                        startupFail,
-                                                        buttonStartup,
-                                                        buttonReset,
-                                                        buttonPause,
-                                                        state31,
-                                                        state1301);
+                                _mState.setMachineState(m70,
+                                                        m71,
+                                                        m72,
+                                                        m73,
+                                                        m74,
+                                                        m75,
+                                                        m76,
+                                                        m77,
+                                                        m78,
+                                                        m79,
+                                                        m80,
+                                                        m81,
+                                                        m82);
                             }
                         }
                         break;
