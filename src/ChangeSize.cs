@@ -58,27 +58,27 @@ namespace QuasaRix
 			// values in place.
 			try
 			{
-				int num = int.Parse(heightTextBox.Text);
-				if (num > 10800)
+				int height = int.Parse(heightTextBox.Text);
+				if (height > 10800)
 				{
-					num = 10800;
+					height = 10800;
 				}
-				if (num < 1)
+				if (height < 1)
 				{
-					num = 1;
+					height = 1;
 				}
 				// Width follows height proportionally and is truncated. A 2000x1000 source with
 				// height 6000 gives width 12000, which is over the cap, so it is refit to
 				// 10800x5400.
-				double num2 = (double)num / (double)srcHeight;
-				destWidth = Math.Max(1, (int)(num2 * (double)srcWidth));
-				destHeight = num;
+				double scale = (double)height / (double)srcHeight;
+				destWidth = Math.Max(1, (int)(scale * (double)srcWidth));
+				destHeight = height;
 				// Capping the height alone does not bound the width of a wide picture, so the
 				// width is rechecked here.
 				if (destWidth > 10800)
 				{
-					num2 = 10800.0 / (double)srcWidth;
-					destHeight = (int)(num2 * (double)srcHeight);
+					scale = 10800.0 / (double)srcWidth;
+					destHeight = (int)(scale * (double)srcHeight);
 					destWidth = 10800;
 				}
 				widthTextBox.Text = destWidth.ToString();
@@ -120,22 +120,22 @@ namespace QuasaRix
 		{
 			try
 			{
-				int num = int.Parse(widthTextBox.Text);
-				if (num > 10800)
+				int width = int.Parse(widthTextBox.Text);
+				if (width > 10800)
 				{
-					num = 10800;
+					width = 10800;
 				}
-				if (num < 1)
+				if (width < 1)
 				{
-					num = 1;
+					width = 1;
 				}
-				double num2 = (double)num / (double)srcWidth;
-				destHeight = Math.Max(1, (int)(num2 * (double)srcHeight));
-				destWidth = num;
+				double scale = (double)width / (double)srcWidth;
+				destHeight = Math.Max(1, (int)(scale * (double)srcHeight));
+				destWidth = width;
 				if (destHeight > 10800)
 				{
-					num2 = 10800.0 / (double)srcHeight;
-					destWidth = (int)(num2 * (double)srcWidth);
+					scale = 10800.0 / (double)srcHeight;
+					destWidth = (int)(scale * (double)srcWidth);
 					destHeight = 10800;
 				}
 				widthTextBox.Text = destWidth.ToString();

@@ -56,17 +56,17 @@ namespace QuasaRix {
         }
 
         private void ConfigForm_Load(object sender, EventArgs e) {
-            bool b = false;
-            string[] ss = System.IO.Ports.SerialPort.GetPortNames();
-            for (int x = 0; x < ss.Length; x++) {
-                if (ss[x].Equals(AppConfiguration.Instance.COMAddress)) {
-                    b = true;
+            bool found = false;
+            string[] portNames = System.IO.Ports.SerialPort.GetPortNames();
+            for (int x = 0; x < portNames.Length; x++) {
+                if (portNames[x].Equals(AppConfiguration.Instance.COMAddress)) {
+                    found = true;
                 }
-                comComboBox.Items.Add(ss[x]);
+                comComboBox.Items.Add(portNames[x]);
             }
             // A stored address missing from the port list is still added, so the list shows it and
             // the SelectedItem assignment below can select it.
-            if (!b) {
+            if (!found) {
                 //gdy nie znajdzie portu prawdopodobnie jest podany absolutny podanie w AppConfig,
                 //wiec mimo wszystko chcemy to zobaczyc
                 comComboBox.Items.Add(AppConfiguration.Instance.COMAddress);

@@ -191,35 +191,35 @@ namespace QuasaRix {
         /// distinct name. STUCKI is both the fallback and the last entry, so it needs no branch.
         /// </summary>
         private filters getDitheringFilter() {
-            filters filterr = filters.STUCKI;
+            filters halftoneFilter = filters.STUCKI;
             if (halftoneComboBox.SelectedItem != null) {
                 if (halftoneComboBox.SelectedItem.Equals(ImageFilter.filterName(filters.ATKINSON))) {
-                    filterr = filters.ATKINSON;
+                    halftoneFilter = filters.ATKINSON;
                 } else if (halftoneComboBox.SelectedItem.Equals(ImageFilter.filterName(filters.FLOYD_STEINBERG))) {
-                    filterr = filters.FLOYD_STEINBERG;
+                    halftoneFilter = filters.FLOYD_STEINBERG;
                 } else if (halftoneComboBox.SelectedItem.Equals(ImageFilter.filterName(filters.FAN))) {
-                    filterr = filters.FAN;
+                    halftoneFilter = filters.FAN;
                 } else if (halftoneComboBox.SelectedItem.Equals(ImageFilter.filterName(filters.JARVIS))) {
-                    filterr = filters.JARVIS;
+                    halftoneFilter = filters.JARVIS;
                 } else if (halftoneComboBox.SelectedItem.Equals(ImageFilter.filterName(filters.SIERRA3))) {
-                    filterr = filters.SIERRA3;
+                    halftoneFilter = filters.SIERRA3;
                 } else if (halftoneComboBox.SelectedItem.Equals(ImageFilter.filterName(filters.SHIAUFAN5))) {
-                    filterr = filters.SHIAUFAN5;
+                    halftoneFilter = filters.SHIAUFAN5;
                 } else if (halftoneComboBox.SelectedItem.Equals(ImageFilter.filterName(filters.BAYER8))) {
-                    filterr = filters.BAYER8;
+                    halftoneFilter = filters.BAYER8;
                 } else if (halftoneComboBox.SelectedItem.Equals(ImageFilter.filterName(filters.BAYER16))) {
-                    filterr = filters.BAYER16;
+                    halftoneFilter = filters.BAYER16;
                 }
             }
-            return filterr;
+            return halftoneFilter;
         }
 
         private void filter() {
-            filters filterr = getDitheringFilter();
+            filters halftoneFilter = getDitheringFilter();
 
             // Each redraw starts from a fresh clone of the source, so repeated slider moves do not
             // stack effects.
-            scalablePictureBox.Picture = new ImageFilter().useEffect((Bitmap)this._src.Clone(), contrastBoxSlider.Value, brightnessBoxSlider.Value, progBoxSlider.Value, IsHistD, histVDBoxSlider.Value, IsHistT, histVTBoxSlider.Value, IsHalfTone, halftoneBoxSlider.Value, filterr);
+            scalablePictureBox.Picture = new ImageFilter().useEffect((Bitmap)this._src.Clone(), contrastBoxSlider.Value, brightnessBoxSlider.Value, progBoxSlider.Value, IsHistD, histVDBoxSlider.Value, IsHistT, histVTBoxSlider.Value, IsHalfTone, halftoneBoxSlider.Value, halftoneFilter);
             // The histogram is drawn into hPictureBox's existing bitmap. Refresh is needed to show
             // it.
             ImageTool.refreshHistogram((Bitmap)scalablePictureBox.PictureBox.Image, (Bitmap)hPictureBox.Image);

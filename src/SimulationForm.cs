@@ -28,9 +28,9 @@ namespace QuasaRix
 
 				// The header is width then height as 16-bit values. Each later record is two
 				// skipped 16-bit values, then 32-bit x and y.
-				short num = binaryReader.ReadInt16();
-				short num2 = binaryReader.ReadInt16();
-                Bitmap bitmap = new Bitmap(num, num2, PixelFormat.Format24bppRgb);
+				short width = binaryReader.ReadInt16();
+				short height = binaryReader.ReadInt16();
+                Bitmap bitmap = new Bitmap(width, height, PixelFormat.Format24bppRgb);
 				try
 				{
 					// Reading stops at the first exception, usually end of stream, or a point
@@ -39,11 +39,11 @@ namespace QuasaRix
 					{
 						binaryReader.ReadInt16();
 						binaryReader.ReadInt16();
-						int num3 = binaryReader.ReadInt32();
-						int num4 = binaryReader.ReadInt32();
+						int x = binaryReader.ReadInt32();
+						int y = binaryReader.ReadInt32();
 						// x counts from 1 and y from the bottom, so with height 100, y = 1 lands
 						// in row 99.
-						bitmap.SetPixel(num3 - 1, num2 - num4, Color.White);
+						bitmap.SetPixel(x - 1, height - y, Color.White);
 					}
 				}
 				catch (Exception)

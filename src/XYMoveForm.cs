@@ -219,8 +219,8 @@ namespace QuasaRix
         /// Sterownie zewnętrznym urządzeniem
         /// </summary>
         /// <param name="mFlag">Flaga ruchu zewnętrznego urządzenia</param>
-        /// <param name="fight">Wartość flagi przy wciśnięciu przycisku w oknie</param>
-        private void manual(int mFlag, bool fight)
+        /// <param name="flagValue">Wartość flagi przy wciśnięciu przycisku w oknie</param>
+        private void manual(int mFlag, bool flagValue)
         {
             ZaldaDex.MService service = ZaldaDex.MService.Instance;
             try
@@ -234,10 +234,10 @@ namespace QuasaRix
                     bool flag;
                     if (mFlag != 78)
                     {
-                        // fight is used only for flags missing from the switch. For the listed
-                        // flags the current state is inverted, so a button click toggles. For
-                        // example, with M70 set, the top button sends (70, false).
-                        flag = fight;
+                        // flagValue is used only for flags missing from the switch. For the
+                        // listed flags the current state is inverted, so a button click toggles.
+                        // For example, with M70 set, the top button sends (70, false).
+                        flag = flagValue;
                         switch (mFlag)
                         {
                             case 70: flag = manual.M70; break;
@@ -371,8 +371,8 @@ namespace QuasaRix
         /// Sterowanie zewnętrznym urządzeniem za pomocą klawiatury
         /// </summary>
         /// <param name="mFlag">Flaga odwzorowująca ruch przycisku</param>
-        /// <param name="fight">Wartość flagi przy wciśnięciu przycisku w oknie</param>
-        private void manualForKeys(int mFlag, bool fight)
+        /// <param name="flagValue">Wartość flagi przy wciśnięciu przycisku w oknie</param>
+        private void manualForKeys(int mFlag, bool flagValue)
         {
             ZaldaDex.MService service = ZaldaDex.MService.Instance;
             try
@@ -381,7 +381,7 @@ namespace QuasaRix
                 {
                     // Keys send the value directly rather than toggling. A key press sends true
                     // and its release sends false, so the move lasts only while the key is held.
-                    service.sendMsg_Manual(mFlag, fight);
+                    service.sendMsg_Manual(mFlag, flagValue);
                 }
             }
             catch (Exception ex)

@@ -915,7 +915,7 @@ namespace QuasaRix.ImageEditor
 			if ( i > 0 )
 			{
 				string name = comboNamedColor.Items[i].ToString();
-				Rectangle rr = e.Bounds;
+				Rectangle textBounds = e.Bounds;
 				Rectangle r = e.Bounds;
 				r.X += 2;
 				r.Y += 2;
@@ -928,10 +928,10 @@ namespace QuasaRix.ImageEditor
 					e.Graphics.FillRectangle(b, r);
 				}
 				e.Graphics.DrawRectangle(SystemPens.ControlDarkDark, r);
-				rr.X += 20;
-				rr.Width -= 20;
+				textBounds.X += 20;
+				textBounds.Width -= 20;
 				e.Graphics.DrawString(name,  e.Font, ((e.State & DrawItemState.Selected) ==  DrawItemState.Selected) ?
-					SystemBrushes.HighlightText : SystemBrushes.ControlText, rr);
+					SystemBrushes.HighlightText : SystemBrushes.ControlText, textBounds);
 			}
 			else if ( i == 0 )
 			{
