@@ -86,12 +86,12 @@ namespace QuasaRix
         private int _editorWidth = 640;
         private int _editorHeight = 480;
 
-        //magic wall tolerance
-        private int _magicWallToleranceR = 15;
-        //magic wall tolerance
-        private int _magicWallToleranceG = 15;
-        //magic wall tolerance
-        private int _magicWallToleranceB = 15;
+        //magic wand tolerance
+        private int _magicWandToleranceR = 15;
+        //magic wand tolerance
+        private int _magicWandToleranceG = 15;
+        //magic wand tolerance
+        private int _magicWandToleranceB = 15;
         //tool Rubber size
         private int _toolRubberSize = 16;
 		//tool Rubber type is circle (true)/square (false)
@@ -104,8 +104,8 @@ namespace QuasaRix
         private int _bckgndColorB = 0;
         //tool text font
         private Font _textFont;
-        //tool Magic Wall
-        private bool _useToolMagicWall = true;
+        //tool Magic Wand
+        private bool _useToolMagicWand = true;
         //tool Rubber
         private bool _useToolRubber = false;
         //tool text
@@ -826,26 +826,26 @@ namespace QuasaRix
 
         [Category("Editor")]
         [Browsable(false)]
-        public int MagicWallToleranceR
+        public int MagicWandToleranceR
         {
-            get { return _magicWallToleranceR; }
-            set { _magicWallToleranceR = value; }
+            get { return _magicWandToleranceR; }
+            set { _magicWandToleranceR = value; }
         }
 
         [Category("Editor")]
         [Browsable(false)]
-        public int MagicWallToleranceG
+        public int MagicWandToleranceG
         {
-            get { return _magicWallToleranceG; }
-            set { _magicWallToleranceG = value; }
+            get { return _magicWandToleranceG; }
+            set { _magicWandToleranceG = value; }
         }
 
         [Category("Editor")]
         [Browsable(false)]
-        public int MagicWallToleranceB
+        public int MagicWandToleranceB
         {
-            get { return _magicWallToleranceB; }
-            set { _magicWallToleranceB = value; }
+            get { return _magicWandToleranceB; }
+            set { _magicWandToleranceB = value; }
         }
 
         [Category("Editor")]
@@ -894,10 +894,10 @@ namespace QuasaRix
 
         [Category("Editor")]
         [Browsable(false)]
-        public bool UseToolMagicWall
+        public bool UseToolMagicWand
         {
-            get { return _useToolMagicWall; }
-            set { _useToolMagicWall = value; }
+            get { return _useToolMagicWand; }
+            set { _useToolMagicWand = value; }
         }
 
         [Category("Editor")]

@@ -67,7 +67,7 @@ namespace QuasaRix.ImageEditor
 
 		private bool textPreDrawing = false;
 		private RectangleF _textRectangle = new RectangleF(0, 0, 0, 0);
-		public bool toolMagicWall = true;
+		public bool toolMagicWand = true;
 		public bool toolRubber = false;
 		public bool toolRubberCircleSquare = true;
 		public bool toolText = false;
@@ -743,9 +743,9 @@ namespace QuasaRix.ImageEditor
 			comboNamedColor.SelectedIndex = 0;
 			// Combo przydzielone kolory -END
 			// Magic Wand
-			textBoxSliderToR.Value = cfg.MagicWallToleranceR;
-			textBoxSliderToG.Value = cfg.MagicWallToleranceG;
-			textBoxSliderToB.Value = cfg.MagicWallToleranceB;
+			textBoxSliderToR.Value = cfg.MagicWandToleranceR;
+			textBoxSliderToG.Value = cfg.MagicWandToleranceG;
+			textBoxSliderToB.Value = cfg.MagicWandToleranceB;
 
 			// Gumka myszki
 			toolRubberSize = cfg.ToolRubberSize;
@@ -771,12 +771,12 @@ namespace QuasaRix.ImageEditor
 			rubberSquare.BorderStyle = toolRubberCircleSquare ? BorderStyle.None : BorderStyle.FixedSingle;
 
 			// Wybór narzędzia
-			toolMagicWall = cfg.UseToolMagicWall;
+			toolMagicWand = cfg.UseToolMagicWand;
 			toolRubber = cfg.UseToolRubber;
 			toolText = cfg.UseToolText;
 			// Each assignment can fire a CheckedChanged handler that clears the other tool flags,
 			// so the flag read on the next line may already differ from the stored value.
-			magicRadioButton.Checked = toolMagicWall;
+			magicRadioButton.Checked = toolMagicWand;
 			rubberRadioButton.Checked = toolRubber;
 			textRadioButton.Checked = toolText;
 
@@ -801,9 +801,9 @@ namespace QuasaRix.ImageEditor
             AppConfiguration cfg = AppConfiguration.Instance;
             cfg.EditorWidth = this.Size.Width;
             cfg.EditorHeight = this.Size.Height;
-			cfg.MagicWallToleranceR = textBoxSliderToR.Value;
-			cfg.MagicWallToleranceG = textBoxSliderToG.Value;
-			cfg.MagicWallToleranceB = textBoxSliderToB.Value;
+			cfg.MagicWandToleranceR = textBoxSliderToR.Value;
+			cfg.MagicWandToleranceG = textBoxSliderToG.Value;
+			cfg.MagicWandToleranceB = textBoxSliderToB.Value;
 			cfg.ToolRubberSize = toolRubberSize;
 			cfg.ToolRubberCSType = toolRubberCircleSquare;
 			cfg.BckgndColorR = textBoxSliderR.Value;
@@ -814,7 +814,7 @@ namespace QuasaRix.ImageEditor
 			cfg.TextFont = txtWaterMark.Font;
 			cfg.TextColor = txtWaterMark.ForeColor;
 			cfg.TextBackColor = txtWaterMark.BackColor;
-			cfg.UseToolMagicWall = toolMagicWall;
+			cfg.UseToolMagicWand = toolMagicWand;
 			cfg.UseToolRubber = toolRubber;
 			cfg.UseToolText = toolText;
 			UndoBitmap = null;
@@ -1208,7 +1208,7 @@ namespace QuasaRix.ImageEditor
 				{
                     // Flood fill and text are applied on release, while the rubber is applied on
                     // press and on every move.
-                    if (toolMagicWall)
+                    if (toolMagicWand)
                     {
                         // Zapamietaj bitmapę do cofania
                         UndoBitmap = new Bitmap(panel.Image.Bitmap);
@@ -1251,7 +1251,7 @@ namespace QuasaRix.ImageEditor
 			if ( rubberRadioButton.Checked )
 			{
 				toolRubber = true;
-				toolMagicWall = false;
+				toolMagicWand = false;
 				toolText = false;
 				magicRadioButton.Checked = false;
 				textRadioButton.Checked = false;
@@ -1262,7 +1262,7 @@ namespace QuasaRix.ImageEditor
 			if ( magicRadioButton.Checked )
 			{
 				toolRubber = false;
-				toolMagicWall = true;
+				toolMagicWand = true;
 				toolText = false;
 				rubberRadioButton.Checked = false;
 				textRadioButton.Checked = false;
@@ -1273,7 +1273,7 @@ namespace QuasaRix.ImageEditor
 			if ( textRadioButton.Checked )
 			{
 				toolRubber = false;
-				toolMagicWall = false;
+				toolMagicWand = false;
 				toolText = true;
 				rubberRadioButton.Checked = false;
 				magicRadioButton.Checked = false;
