@@ -499,8 +499,8 @@ namespace QuasaRix
                 // Clamped to 1..800 microsteps/s, so zero or a negative value becomes 1.
                 if (value < 1)
                     value = 1;
-                if (value > 800)
-                    value = 800;
+                if (value > RegistersConf.ManualXYMaxSpeed)
+                    value = RegistersConf.ManualXYMaxSpeed;
                 _xyManualSpeed = value;
             }
         }

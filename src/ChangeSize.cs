@@ -59,9 +59,9 @@ namespace QuasaRix
 			try
 			{
 				int height = int.Parse(heightTextBox.Text);
-				if (height > 10800)
+				if (height > AppConfiguration.AppImageMaxXYSize)
 				{
-					height = 10800;
+					height = AppConfiguration.AppImageMaxXYSize;
 				}
 				if (height < 1)
 				{
@@ -70,16 +70,16 @@ namespace QuasaRix
 				// Width follows height proportionally and is truncated. A 2000x1000 source with
 				// height 6000 gives width 12000, which is over the cap, so it is refit to
 				// 10800x5400.
-				double scale = (double)height / (double)srcHeight;
-				destWidth = Math.Max(1, (int)(scale * (double)srcWidth));
+				double scale = (double)height / srcHeight;
+				destWidth = Math.Max(1, (int)(scale * srcWidth));
 				destHeight = height;
 				// Capping the height alone does not bound the width of a wide picture, so the
 				// width is rechecked here.
-				if (destWidth > 10800)
+				if (destWidth > AppConfiguration.AppImageMaxXYSize)
 				{
-					scale = 10800.0 / (double)srcWidth;
-					destHeight = (int)(scale * (double)srcHeight);
-					destWidth = 10800;
+					scale = (double)AppConfiguration.AppImageMaxXYSize / srcWidth;
+					destHeight = (int)(scale * srcHeight);
+					destWidth = AppConfiguration.AppImageMaxXYSize;
 				}
 				widthTextBox.Text = destWidth.ToString();
 				heightTextBox.Text = destHeight.ToString();
@@ -121,22 +121,22 @@ namespace QuasaRix
 			try
 			{
 				int width = int.Parse(widthTextBox.Text);
-				if (width > 10800)
+				if (width > AppConfiguration.AppImageMaxXYSize)
 				{
-					width = 10800;
+					width = AppConfiguration.AppImageMaxXYSize;
 				}
 				if (width < 1)
 				{
 					width = 1;
 				}
-				double scale = (double)width / (double)srcWidth;
-				destHeight = Math.Max(1, (int)(scale * (double)srcHeight));
+				double scale = (double)width / srcWidth;
+				destHeight = Math.Max(1, (int)(scale * srcHeight));
 				destWidth = width;
-				if (destHeight > 10800)
+				if (destHeight > AppConfiguration.AppImageMaxXYSize)
 				{
-					scale = 10800.0 / (double)srcHeight;
-					destWidth = (int)(scale * (double)srcWidth);
-					destHeight = 10800;
+					scale = (double)AppConfiguration.AppImageMaxXYSize / srcHeight;
+					destWidth = (int)(scale * srcWidth);
+					destHeight = AppConfiguration.AppImageMaxXYSize;
 				}
 				widthTextBox.Text = destWidth.ToString();
 				heightTextBox.Text = destHeight.ToString();

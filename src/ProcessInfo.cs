@@ -80,8 +80,8 @@ namespace QuasaRix
 				if(_pxWhitePointsNo+_pxBlackPointsNo == 0)return 0;
 				// Percentage of the colour chosen by _significantWhite out of all counted points.
 				// For example, 30 white and 70 black points give 30 when white is significant.
-				if(_significantWhite) return Formatter.toDoublePercentage((double)_pxWhitePointsNo/ (double)(_pxWhitePointsNo+ _pxBlackPointsNo) * 100);
-				else return Formatter.toDoublePercentage((double)_pxBlackPointsNo / (double)(_pxWhitePointsNo+ _pxBlackPointsNo) * 100);
+				if(_significantWhite) return Formatter.toDoublePercentage((double)_pxWhitePointsNo/ (_pxWhitePointsNo+ _pxBlackPointsNo) * 100);
+				else return Formatter.toDoublePercentage((double)_pxBlackPointsNo / (_pxWhitePointsNo+ _pxBlackPointsNo) * 100);
 			}
 		}
 		[Description("Przybliżony - oszacowany maksymalny czas kucia.")]
@@ -102,7 +102,7 @@ namespace QuasaRix
  				double engraveSpeed = AppConfiguration.Instance.EngraveSpeed;
 				// The whole width times height area is counted, not just significant points, so
 				// this is an upper estimate.
-				result+= (double)_width* (double)_height * tempMMStep /engraveSpeed;
+				result+= (double)_width* _height * tempMMStep /engraveSpeed;
 				// Converts the sum to minutes, assuming it is in seconds.
 				result /=60;
 				}

@@ -39,7 +39,7 @@ namespace QuasaRix
 			// A missing or unreadable app.ini is ignored, so the program starts on defaults alone.
 			try
 			{
-				iniConfig = new Nini.Config.IniConfigSource("app.ini");
+				iniConfig = new Nini.Config.IniConfigSource(MainForm.IniFileName);
 			}
 			catch( Exception ) {}
 			if( iniConfig != null)

@@ -55,7 +55,7 @@ namespace QuasaRix
                         // This replaces the 1..400 range from the designer. It is set before Value
                         // so that a saved speed above 400 fits.
                         vTextBoxSlider.Minimum = 10;
-                        vTextBoxSlider.Maximum = 800;
+                        vTextBoxSlider.Maximum = ZaldaDex.RegistersConf.ManualXYMaxSpeed;
                         vTextBoxSlider.Value = newSpeed;
                         vTextBoxSlider.Text = newSpeed.ToString();
                         vTextBoxSlider.Enabled = true;

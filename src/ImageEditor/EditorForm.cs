@@ -1377,7 +1377,7 @@ namespace QuasaRix.ImageEditor
 			double ptY = AppConfiguration.Instance.YPointSize;
 			// Applies the same pixel-to-millimetre conversion as the cursor readout to the text
 			// area size.
-			ptX *= (double)TextRectangle.Width; ptY *= (double)TextRectangle.Height;
+			ptX *= TextRectangle.Width; ptY *= TextRectangle.Height;
 			txtLabelInfo.Text = string.Format("{0}x{1}[px], {2:0.0}x{3:0.0}[mm]", TextRectangle.Width, TextRectangle.Height, ptX, ptY);
 		}
 

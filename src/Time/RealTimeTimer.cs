@@ -84,10 +84,10 @@ namespace QuasaRix.Time
                 // from the Stopwatch instead.
                 if(isHiRealTimeSupported == false)
                 {
-                    return (double)_watch.ElapsedTicks / (double)freq;
+                    return (double)_watch.ElapsedTicks / freq;
                 }
                 // Result is in seconds, e.g. 3000 ticks at 3,000,000 ticks per second gives 0.001.
-                return (double)(stopTime - startTime) / (double)freq;
+                return (double)(stopTime - startTime) / freq;
             }
         }
 

@@ -5,8 +5,7 @@ namespace QuasaRix.Tools {
 		/// Truncates toward zero to three decimals: 12.34567 gives 12.345, -1.23456 gives -1.234.
 		/// </summary>
 		static public double toDoublePercentage(double value) {
-			double percentage = (long)( value * 1000d )/1000d;
-			return percentage;
+			return (long)( value * 1000d )/1000d;
 		}
 
 		public Formatter() {

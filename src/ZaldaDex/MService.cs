@@ -56,8 +56,7 @@ namespace QuasaRix.ZaldaDex
         {
             lock (_lock)
             {
-                var retObj = new ZaldaDex.State.MState(_mState);
-                return retObj;
+                return new ZaldaDex.State.MState(_mState);
             }            
         }
         
@@ -414,7 +413,7 @@ namespace QuasaRix.ZaldaDex
                     int which = 2;
                     do
                     {
-                        mesList.Add(_plc.prepare_WriteTo16BitUnsignedRegisterMessage(MSGS.Msg_WriteTo16BitUnsignedRegister, which, (UInt16)(0)));
+                        mesList.Add(_plc.prepare_WriteTo16BitUnsignedRegisterMessage(MSGS.Msg_WriteTo16BitUnsignedRegister, which, 0));
                         switch (which)
                         {
                             case 2: which = 1; break; case 1: which = 0; break; case 0: which = 3; break; case 3: which = 4; break; case 4: which = -1; break;
@@ -433,7 +432,7 @@ namespace QuasaRix.ZaldaDex
                     which = 12;
                     do
                     {
-                        mesList.Add(_plc.prepare_WriteTo16BitUnsignedRegisterMessage(MSGS.Msg_WriteTo16BitUnsignedRegister, which, (UInt16)(0)));
+                        mesList.Add(_plc.prepare_WriteTo16BitUnsignedRegisterMessage(MSGS.Msg_WriteTo16BitUnsignedRegister, which, 0));
                         switch (which)
                         {
                             case 12: which = 11; break; case 11: which = 10; break; case 10: which = 13; break; case 13: which = 14; break; case 14: which = -1; break;
@@ -471,7 +470,7 @@ namespace QuasaRix.ZaldaDex
                         {
                             case 0: which = 1; value = R1; break;
                             case 1: which = 2; value = R2; break;
-                            case 2: which = -1; value = (UInt16)(0); break;
+                            case 2: which = -1; value = 0; break;
 
                         }
                     }

@@ -520,7 +520,7 @@ namespace QuasaRix.ZaldaDex
         /// </summary>
         public Message prepare_WriteTo16BitUnsignedRegisterMessage(MSGS type, int registerNo, ushort value)
         {
-            if ((value < 0) || (value > 65535))
+            if ((value < 0) || (value > UInt16.MaxValue))
                 throw new Exception("#A07# PrepareWriteTo16BitUnsignedRegisterMessage exception !");
             Message msg = new Message();
             msg.type = type;
@@ -647,7 +647,7 @@ namespace QuasaRix.ZaldaDex
         /// </summary>
         public Message prepare_WriteTo16BitSignedRegisterMessage(MSGS type, char register, int registerNo, short value)
         {
-            if ((value < -32768) || (value > 32767))
+            if ((value < Int16.MinValue) || (value > Int16.MaxValue))
                 throw new Exception("#A08# PrepareWriteTo16BitSignedRegisterMessage exception !");
             Message msg = new Message();
             msg.type = type;

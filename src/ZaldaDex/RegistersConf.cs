@@ -75,14 +75,14 @@ namespace QuasaRix.ZaldaDex
             {
                 throw (new System.Exception("Wystąpił błąd podczas próby odczytania konfiguracji !\r\n\r\nProszę spróbować ponownie."));
             }
-            _engraveZImpact = (int)value;
+            _engraveZImpact = value;
             _engraveZImpact = Math.Abs(_engraveZImpact);
 
             if (!fatec.sendMsg_ReadDRegister(74, out value))
             {
                 throw (new System.Exception("Wystąpił błąd podczas próby odczytania konfiguracji !\r\n\r\nProszę spróbować ponownie."));
             }
-            _engraveImpactField = (int)value;
+            _engraveImpactField = value;
             _engraveImpactField = Math.Abs(_engraveImpactField);
             _engraveImpactField = _engraveImpactField * 2;
 
@@ -90,14 +90,14 @@ namespace QuasaRix.ZaldaDex
             {
                 throw (new System.Exception("Wystąpił błąd podczas próby odczytania konfiguracji !\r\n\r\nProszę spróbować ponownie."));
             }
-            _engravePointsNo = (int)value;
+            _engravePointsNo = value;
             _engravePointsNo = Math.Abs(_engravePointsNo);
 
             if (!fatec.sendMsg_ReadDRegister(3303, out value))
             {
                 throw (new System.Exception("Wystąpił błąd podczas próby odczytania konfiguracji !\r\n\r\nProszę spróbować ponownie."));
             }
-            _engraveSpeed = (int)value;
+            _engraveSpeed = value;
             _engraveSpeed =Math.Abs(_engraveSpeed);
 
             bool impact1;
@@ -117,33 +117,33 @@ namespace QuasaRix.ZaldaDex
             {
                 throw (new System.Exception("Wystąpił błąd podczas próby odczytania konfiguracji !\r\n\r\nProszę spróbować ponownie."));
             }
-            _zImpact = (int)value;
+            _zImpact = value;
             _zImpact = Math.Abs(_zImpact);
 
             if (!fatec.sendMsg_ReadDRegister(3100, out value))
             {
                 throw (new System.Exception("Wystąpił błąd podczas próby odczytania konfiguracji !\r\n\r\nProszę spróbować ponownie."));
             }
-            _zManualImpact = (int)value;
+            _zManualImpact = value;
             _zManualImpact = Math.Abs(_zManualImpact);
 
             if (!fatec.sendMsg_ReadDRegister(3109, out value))
             {
                 throw (new System.Exception("Wystąpił błąd podczas próby odczytania konfiguracji !\r\n\r\nProszę spróbować ponownie."));
             }
-            _zManualReversing = (int)value;
+            _zManualReversing = value;
 
             if (!fatec.sendMsg_ReadDRegister(20, out value))
             {
                 throw (new System.Exception("Wystąpił błąd podczas próby odczytania konfiguracji !\r\n\r\nProszę spróbować ponownie."));
             }
-            _xManualSpeed = (int)value;
+            _xManualSpeed = value;
 
             if (!fatec.sendMsg_ReadDRegister(22, out value))
             {
                 throw (new System.Exception("Wystąpił błąd podczas próby odczytania konfiguracji !\r\n\r\nProszę spróbować ponownie."));
             }
-            _yManualSpeed = (int)value;
+            _yManualSpeed = value;
 
             
             _readed = true;
@@ -548,7 +548,7 @@ namespace QuasaRix.ZaldaDex
                     {
                         throw (new System.Exception("Wystąpił błąd podczas próby odczytania konfiguracji !\r\n\r\nProszę spróbować ponownie."));
                     }
-                    result = (int)value;
+                    result = value;
 
                     result = Math.Abs(result);
                 }
@@ -636,7 +636,7 @@ namespace QuasaRix.ZaldaDex
                     {
                         throw (new System.Exception("Wystąpił błąd podczas próby odczytania konfiguracji !\r\n\r\nProszę spróbować ponownie."));
                     }
-                    result = (int)value;
+                    result = value;
 
                 }
                 else
@@ -672,7 +672,7 @@ namespace QuasaRix.ZaldaDex
                     {
                         throw (new System.Exception("Wystąpił błąd podczas próby odczytania konfiguracji !\r\n\r\nProszę spróbować ponownie."));
                     }
-                    result = (int)value;
+                    result = value;
                 }
                 else
                 {
@@ -768,7 +768,7 @@ namespace QuasaRix.ZaldaDex
                     {
                         throw (new System.Exception("Wystąpił błąd podczas próby odczytania konfiguracji !\r\n\r\nProszę spróbować ponownie."));
                     }
-                    result = (int)value;
+                    result = value;
                 }
                 else
                 {
