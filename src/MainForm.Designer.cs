@@ -413,7 +413,7 @@ namespace QuasaRix
             this.aChangeSizeButton.TabIndex = 2;
             this.aChangeSizeButton.Text = "Zmień wymiary..";
             this.aChangeSizeButton.UseVisualStyleBackColor = true;
-            this.aChangeSizeButton.Click += new System.EventHandler(this.aChangeSizeButton_Click_1);
+            this.aChangeSizeButton.Click += new System.EventHandler(this.aChangeSizeButton_Click);
             // 
             // effectTreeView
             // 

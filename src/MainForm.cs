@@ -620,7 +620,7 @@ namespace QuasaRix
             applyStep(resized, new FilterStep(filters.IMGSIZE, 0, string.Format("{0} {1}x{2}", ImageFilter.filterName(filters.IMGSIZE), width, height)));
         }
 
-        private void aChangeSizeButton_Click_1(object sender, System.EventArgs e)
+        private void aChangeSizeButton_Click(object sender, System.EventArgs e)
         {
             using (ChangeSize dialog = new ChangeSize())
             {
