@@ -405,6 +405,7 @@ namespace QuasaRix
         [DisplayName("Ruch igiełkowania w [mikrokrok]")]
         [Description("Przemieszczenie w ruchu igiełkowania w osi Z podane w [mikrokrok]. Siła uderzenia.")]
         [DefaultValue(3)]
+        [FormTools.MachineSetting]
         public int EngraveZImpact
         {
             get { return RegistersConf.Instance.GetEngraveZImpact(this.COMAddress); }
@@ -418,6 +419,7 @@ namespace QuasaRix
         [DisplayName("Ilość powtórzeń uderzeń [1/2/3]")]
         [Description("Ilość powtórzeń uderzeń jednego punktu kucia [1/2/3]")]
         [DefaultValue(1)]
+        [FormTools.MachineSetting]
         public int ZReimpact
         {
             get { return RegistersConf.Instance.GetZReImpact(this.COMAddress); }
@@ -430,6 +432,7 @@ namespace QuasaRix
         [DisplayName("Szerokość pola punktu w [mikrokrok]")]
         [Description("Szerokość pola identyfikującego punkt igiełkowania w ruchu poziomym i pionowym. [ciąg 2,4,6,8]")]
         [DefaultValue(4)]
+        [FormTools.MachineSetting]
         public int EngraveImpactField
         {
             get { return RegistersConf.Instance.GetEngraveImpactField(this.COMAddress); }
@@ -442,6 +445,7 @@ namespace QuasaRix
         [DisplayName("Prędkość kucia w [mikrokrok/s]")]
         [Description("Prędkość kucia w [mikrokrok/s]")]
         [DefaultValue(640)]
+        [FormTools.MachineSetting]
         public int EngraveSpeed
         {
             get { return RegistersConf.Instance.GetEngraveSpeed(this.COMAddress); }
@@ -453,6 +457,7 @@ namespace QuasaRix
         [ReadOnly(true)]
         [DisplayName("Ilość wykonanych punktów")]
         [Description("Ilość wykonanych punktów podczas ostatniego kucia.")]
+        [FormTools.MachineSetting]
         public int EngravePointsNo
         {
             // Read only. Each access goes to RegistersConf with the current port.
@@ -468,6 +473,7 @@ namespace QuasaRix
         [DisplayName("Prędkość przesuwu w osi X w [mikrokrok/s] w ruchu nastawnym")]
         [Description("Prędkość przesuwu w osi X podana jako ilość mikrokroków do wykonania na sekundę.")]
         [DefaultValue(800)]
+        [FormTools.MachineSetting]
         public int XManualSpeed
         {
             get { return RegistersConf.Instance.GetXManualSpeed(this.COMAddress); }
@@ -479,6 +485,7 @@ namespace QuasaRix
         [DisplayName("Prędkość przesuwu w osi Y w [mikrokrok/s] w ruchu nastawnym")]
         [Description("Prędkość przesuwu w osi Y podana jako ilość mikrokroków do wykonania na sekundę.")]
         [DefaultValue(800)]
+        [FormTools.MachineSetting]
         public int YManualSpeed
         {
             get { return RegistersConf.Instance.GetYManualSpeed(this.COMAddress); }

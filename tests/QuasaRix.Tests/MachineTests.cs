@@ -107,6 +107,21 @@ namespace QuasaRix.Tests
         }
 
         [Fact]
+        public void ConfigurationDialogIsPaintedWhileTheMachineCannotBeRead()
+        {
+            _plc.Stop();
+            RegistersConf.Instance.ResetInfo();
+            using (ConfigForm form = new ConfigForm())
+            {
+                form.Show();
+                form.Refresh();
+                System.Windows.Forms.Application.DoEvents();
+                Assert.True(form.Visible);
+            }
+            _plc.Start();
+        }
+
+        [Fact]
         public void SettingIsWrittenToMachineAndRefusedWhileItWorks()
         {
             AppConfiguration.Instance.EngraveSpeed = 900;
