@@ -353,6 +353,9 @@ namespace QuasaRix
         {
             using (ConfigForm form = new ConfigForm())
             {
+                // Okno samo łączy się z portem; ponowne łączenie z timera na porcie, na którym nic
+                // nie odpowiada, wstrzymywałoby je co sekundę na cały czas czekania na odpowiedź.
+                infoTimer.Stop();
                 if (form.ShowDialog(this) == DialogResult.OK)
                 {
                     MService service = MService.Instance;
@@ -365,6 +368,7 @@ namespace QuasaRix
                         fillProcessInfo();
                     refreshManual(false);
                 }
+                infoTimer.Start();
             }
         }
 
